@@ -1,5 +1,6 @@
-// Stand-in for Google Play Games services: the player signs in at once, and the scores and
-// achievements reported while signed in are kept in memory for this run.
+// Stand-in for Google Play Games services: configuring and activating hold nothing, the player
+// signs in at once, and the scores and achievements reported while signed in are kept in memory
+// for this run.
 using System;
 using System.Collections.Generic;
 using GooglePlayGames;
