@@ -136,18 +136,21 @@ public static class Program
     {
         foreach (GameObject obj in screen)
         {
+            Text text = obj.GetComponent<Text>();
+            Image image = obj.GetComponent<Image>();
+            Button button = obj.GetComponent<Button>();
             string line = obj.name + (obj.activeSelf ? " active" : " inactive");
-            if (obj.GetComponent<Text>() != null)
+            if (text != null)
             {
-                line += ", text \"" + obj.GetComponent<Text>().text + "\"";
+                line += ", text \"" + text.text + "\"";
             }
-            if (obj.GetComponent<Image>() != null && obj.GetComponent<Image>().sprite != null)
+            if (image != null && image.sprite != null)
             {
-                line += ", sprite " + obj.GetComponent<Image>().sprite.name;
+                line += ", sprite " + image.sprite.name;
             }
-            if (obj.GetComponent<Button>() != null)
+            if (button != null)
             {
-                line += obj.GetComponent<Button>().interactable ? ", interactable" : ", not interactable";
+                line += button.interactable ? ", interactable" : ", not interactable";
             }
             Console.WriteLine(line);
         }

@@ -40,6 +40,18 @@ public class ScreenTests
         return arcade;
     }
 
+    /// <summary>
+    /// Starts from empty PlayerPrefs with the given times stored from FightOne on.
+    /// </summary>
+    static void StoreTimes(params float[] times)
+    {
+        PlayerPrefs.DeleteAll();
+        for (int i = 0; i < times.Length; i++)
+        {
+            PlayerPrefs.SetFloat(Fights[i], times[i]);
+        }
+    }
+
     static string Press(MonoBehaviour screen, string button)
     {
         return Output(() => Program.Press(screen, button));
@@ -57,12 +69,8 @@ public class ScreenTests
     [Fact]
     public void LadderOpensAtTheFirstUnfinishedFight()
     {
-        PlayerPrefs.DeleteAll();
+        StoreTimes(10, 20.5f, 0, 40);
         PlayerPrefs.SetInt("ArcadeFighterChoose", 3);
-        PlayerPrefs.SetFloat("FightOne", 10);
-        PlayerPrefs.SetFloat("FightTwo", 20.5f);
-        PlayerPrefs.SetFloat("FightThree", 0);
-        PlayerPrefs.SetFloat("FightFour", 40);
 
         ArcadeManager arcade = OpenArcade(out string output);
 
@@ -94,13 +102,8 @@ public class ScreenTests
     [Fact]
     public void CompletedLadderUnlocksAchievementsAndKeepsTheBestScore()
     {
-        PlayerPrefs.DeleteAll();
+        StoreTimes(10, 11, 12, 13, 14, 15, 16, 17, 18.4567f);
         PlayerPrefs.SetInt("ArcadeFighterChoose", 9);
-        for (int i = 0; i < Fights.Length; i++)
-        {
-            PlayerPrefs.SetFloat(Fights[i], 10 + i);
-        }
-        PlayerPrefs.SetFloat("FightNine", 18.4567f);
 
         ArcadeManager arcade = OpenArcade(out string output);
         output += Press(arcade, "showleaderboard") + Press(arcade, "showAchievements");
@@ -129,11 +132,8 @@ public class ScreenTests
     [Fact]
     public void PlayStoresTheNextFightAndItsOpponentAndLoadsTheFight()
     {
-        PlayerPrefs.DeleteAll();
+        StoreTimes(10, 20, 30);
         PlayerPrefs.SetInt("ArcadeFighterChoose", 5);
-        PlayerPrefs.SetFloat("FightOne", 10);
-        PlayerPrefs.SetFloat("FightTwo", 20);
-        PlayerPrefs.SetFloat("FightThree", 30);
         PlayerPrefs.SetInt("FirstCampaignScreen", 1);
         ArcadeManager arcade = OpenArcade(out _);
 
@@ -149,9 +149,7 @@ public class ScreenTests
     [Fact]
     public void ResetKeepsTimesOnNoAndClearsTheLadderOnYes()
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetFloat("FightOne", 10);
-        PlayerPrefs.SetFloat("FightTwo", 20);
+        StoreTimes(10, 20);
         PlayerPrefs.SetInt("ArcadeChosen", 1);
         PlayerPrefs.SetInt("campaigncomplete", 1);
         PlayerPrefs.SetString("ArcadeOrNormal", "Normal");
@@ -196,11 +194,7 @@ public class ScreenTests
     [Fact]
     public void PlayServicesSignsInAndShowsWhatTheLadderReported()
     {
-        PlayerPrefs.DeleteAll();
-        foreach (string fight in Fights)
-        {
-            PlayerPrefs.SetFloat(fight, 2);
-        }
+        StoreTimes(2, 2, 2, 2, 2, 2, 2, 2, 2);
         OpenArcade(out _);
         MonoBehaviour playServices = Program.Open("PlayServices");
 
