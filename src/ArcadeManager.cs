@@ -580,7 +580,7 @@ public class ArcadeManager : MonoBehaviour
             PlayServices.unlockCampaignAchivement();
             // The achievement is keyed by the chosen fighter's sprite name, the same sprite set in
             // Start.
-            PlayServices.unlockCharacterAchivement((FighterChosen.GetComponent<Image>().sprite).name);
+            PlayServices.unlockCharacterAchivement(FighterChosen.GetComponent<Image>().sprite.name);
             //check if current score is best
             if (PlayerPrefs.HasKey("bestscore"))
             {
@@ -673,7 +673,7 @@ public class ArcadeManager : MonoBehaviour
         {
             // GameObject.Find needs the button object to be active and named exactly as the fight
             // key.
-            fightoponent = (GameObject.Find(fightnumber).GetComponent<Image>().sprite).name;
+            fightoponent = GameObject.Find(fightnumber).GetComponent<Image>().sprite.name;
         }
         // Each known sprite name maps to an opponent index 0 to 11. A name that matches no case
         // loads no scene, and the loading text stays on screen.
