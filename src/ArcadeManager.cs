@@ -70,13 +70,13 @@ public class ArcadeManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills the nine buttons with opponent sprites for fighter m. In every case the list leaves
-    /// out m's own sprite, so a fighter never meets itself. Any m outside 0 to 11 matches no case
-    /// and the buttons keep their scene sprites.
+    /// Fills the nine buttons with opponent sprites for the given fighter. In every case the list
+    /// leaves out that fighter's own sprite, so a fighter never meets itself. Any fighter outside
+    /// 0 to 11 matches no case and the buttons keep their scene sprites.
     /// </summary>
-    void BtnImageSetUp(int m)
+    void BtnImageSetUp(int fighter)
     {
-        switch (m)
+        switch (fighter)
         {
             case 0:
                 buttons[0].GetComponent<Image>().sprite = sprites[11];
